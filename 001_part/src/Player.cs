@@ -137,8 +137,8 @@ public class Player : MonoBehaviour
                 AudioManager.GetComponent<AudioManager>().PlayPinponTwo();
             }
             //近いジャンル +3点
-            else if (PlayerYoku == Button.YokuType.GOHAN && ButtonYoku == Button.YokuType.SYOKU ||
-                     PlayerYoku == Button.YokuType.SYOKU && ButtonYoku == Button.YokuType.GOHAN ||
+            else if (PlayerYoku == Button.YokuType.SYOKU && ButtonYoku == Button.YokuType.SYOKU ||
+                     PlayerYoku == Button.YokuType.SYOKU && ButtonYoku == Button.YokuType.SYOKU ||
                         PlayerYoku == Button.YokuType.GORAKU && ButtonYoku == Button.YokuType.IYASHI ||
                         PlayerYoku == Button.YokuType.IYASHI && ButtonYoku == Button.YokuType.GORAKU ||
                         PlayerYoku == Button.YokuType.IYASHI && ButtonYoku == Button.YokuType.YASUMI ||
