@@ -1,0 +1,175 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class GameTests
+{
+    [Fact]
+    public void TitleCreditButtonsShowAndHideThePanelAndReturnLoadsPlayWithKirakira()
+    {
+        Host.Load("Title");
+        Host.Run("click Canvas CreditShowButton");
+        Assert.NotNull(GameObject.Find("Canvas/CreditShow"));
+        Host.Run("click Canvas CreditCloseButton");
+        Assert.Null(GameObject.Find("Canvas/CreditShow"));
+
+        Assert.Contains("sound: Kirakira", Host.Run("key Return"));
+        Assert.Equal("Play", Engine.ActiveScene);
+    }
+
+    [Fact]
+    public void RoundPanelInTheBandShowsItsWishInTheBubbleAndWrapsPastTheLeftEdge()
+    {
+        Host.Load("Play");
+        Host.Run("wait 1");
+        Player player = Host.Find<Player>("Player");
+        GameObject panel = GameObject.Find("Background_Canvas/Mono_b1");
+        Assert.InRange(panel.transform.localPosition.x, -255, 255);
+        Assert.Equal(Host.Find<ButtonManager>("BtnCanvas").GetBGImage(player.PlayerYokuNum), panel.GetComponent<Image>().sprite);
+        Assert.Equal(Button.ReturnYokuColor(player.PlayerYokuNum), Host.Find<Image>("WalkCanvas/FukidashiBG").color);
+        Assert.Equal(Host.Card(1).GetYokuSprite(player.PlayerYokuNum), Host.Find<Image>("WalkCanvas/YokuIMG").sprite);
+
+        string[] walk = Enumerable.Range(0, 6).Select(i => { Host.Run("wait 0.2"); return player.GetComponent<Image>().sprite.name; }).ToArray();
+        Assert.Equal(3, walk.Distinct().Count());
+
+        for (int i = 0; i < 200 && BackGround_Manager.count == 0; i++)
+        {
+            Engine.Step();
+        }
+        Assert.Equal(1, BackGround_Manager.count);
+        Assert.Equal(1024, panel.transform.localPosition.x);
+    }
+
+    [Fact]
+    public void CardsTapAndArrowKeyScoreTheCardAndRotateItsLane()
+    {
+        Host.Load("Play");
+        Player player = Host.Find<Player>("Player");
+        Host.Run("wait 0.6");
+        int next = Host.Card(4).GetYokuNum();
+        int third = Host.Card(7).GetYokuNum();
+        Host.Run("click BtnCanvas/Button1/Card ClickButton");
+        Assert.NotEqual(0, player.GetScore());
+        Assert.Equal(next, Host.Card(1).GetYokuNum());
+        Assert.Equal(third, Host.Card(4).GetYokuNum());
+
+        Host.Run("wait 0.6");
+        int score = player.GetScore();
+        next = Host.Card(5).GetYokuNum();
+        third = Host.Card(8).GetYokuNum();
+        Host.Run("key UpArrow");
+        Assert.NotEqual(score, player.GetScore());
+        Assert.Equal(next, Host.Card(2).GetYokuNum());
+        Assert.Equal(third, Host.Card(5).GetYokuNum());
+    }
+
+    [Fact]
+    public void ScoringRulesAddTheirPointsWithTheirSoundsAndASecondPressIsIgnored()
+    {
+        Host.Load("Play");
+        Player player = Host.Find<Player>("Player");
+        Button card = Host.Card(1);
+        // wish, card number, points, sound: same number, same kind, near kinds, TOUHI/SEICHO, else.
+        (int, int, int, string)[] rules = { (0, 0, 10, "Kirakira"), (0, 1, 5, "PinponTwo"), (3, 5, 3, "Pinpon"), (13, 9, -10, "Explode"), (0, 7, -1, "Wrong") };
+        foreach ((int wish, int number, int points, string sound) in rules)
+        {
+            Host.Run("wait 0.6");
+            player.SetPlayerYokuNum(wish);
+            card.SetYokuNum(number);
+            int before = player.GetScore();
+            Assert.Contains("sound: " + sound, Host.Run("click BtnCanvas/Button1/Card ClickButton"));
+            Assert.Equal(before + points, player.GetScore());
+        }
+
+        Assert.DoesNotContain("sound:", Host.Run("click BtnCanvas/Button1/Card ClickButton"));
+        Assert.Equal(7, player.GetScore());
+    }
+
+    [Fact]
+    public void SpeedButtonsStepByTwoUpToFiveHundredAndNeverBelowTwo()
+    {
+        Host.Load("Play");
+        try
+        {
+            BackGround_Manager.speed = 498;
+            Host.Run("click Speed_Manager Sp_Up");
+            Assert.Equal(500, BackGround_Manager.speed);
+            Host.Run("click Speed_Manager Sp_Up");
+            Assert.Equal(500, BackGround_Manager.speed);
+
+            BackGround_Manager.speed = 4;
+            Host.Run("click Speed_Manager Sp_Down");
+            Assert.Equal(2, BackGround_Manager.speed);
+            Host.Run("click Speed_Manager Sp_Down");
+            Assert.Equal(2, BackGround_Manager.speed);
+        }
+        finally
+        {
+            BackGround_Manager.speed = 5;
+        }
+    }
+
+    [Fact]
+    public void RoundEndAboveFiftyLoadsGoodEndAndFiftyLoadsNormalEnd()
+    {
+        foreach ((int presses, string panel, string scene, string sound) in new[] { (6, "GoodEnd", "GoodEnd", "Kirakira"), (5, "NormalEnd", "NormalEnd", "NormalEnd") })
+        {
+            Host.Load("Play");
+            Player player = Host.Find<Player>("Player");
+            for (int i = 0; i < presses; i++)
+            {
+                Host.Run("wait 0.6");
+                player.SetPlayerYokuNum(Host.Card(1).GetYokuNum());
+                Host.Run("click BtnCanvas/Button1/Card ClickButton");
+            }
+            Assert.Equal(presses * 10, player.GetScore());
+
+            // Past 30 s the round has finished: presses are ignored while the ending panel slides in.
+            Host.Run("wait 27");
+            Host.Run("click BtnCanvas/Button1/Card ClickButton");
+            Assert.Equal(presses * 10, player.GetScore());
+            Assert.Equal(panel + "_sprite" + Player.playertype, Host.Find<Image>("Background_Canvas/" + panel).sprite.name);
+            Assert.Equal("Play", Engine.ActiveScene);
+
+            Assert.Contains("sound: " + sound, Host.Run("wait 3"));
+            Assert.Equal(scene, Engine.ActiveScene);
+        }
+    }
+
+    [Fact]
+    public void EndScreenShowsTheCharacterPlayedAndItsMenuLoadsTitleOrPlay()
+    {
+        Player.playertype = 3;
+        Host.Load("GoodEnd");
+        Assert.DoesNotContain("sound:", Host.Run("key UpArrow"));
+        Assert.Equal("BGImage3", Host.Find<Image>("EndCanvas").sprite.name);
+        Assert.Contains("sound: Select", Host.Run("key DownArrow"));
+        Host.Run("key Return");
+        Assert.Equal("Title", Engine.ActiveScene);
+
+        Host.Load("NormalEnd");
+        Host.Run("key Return");
+        Assert.Equal("Play", Engine.ActiveScene);
+    }
+
+    [Fact]
+    public void SkyMovesSixAFrameAndStopsAtItsEnd()
+    {
+        Host.Load("Play");
+        Host.Run("wait 0.02");
+        Assert.Equal(3776 - 6, GameObject.Find("Sky").transform.localPosition.x);
+        Host.Run("wait 26");
+        Assert.Equal(-3776, GameObject.Find("Sky").transform.localPosition.x);
+    }
+
+    [Fact]
+    public void CanvasMatchesWidthOnTallScreensAndHeightOnWideOnes()
+    {
+        Host.Load("Play");
+        Host.Run("screen 1080 2400", "wait 0.02");
+        Assert.Equal(0f, Host.Find<CanvasScaler>("BtnCanvas").matchWidthOrHeight);
+        Host.Run("screen 1920 1080", "wait 0.02");
+        Assert.Equal(1f, Host.Find<CanvasScaler>("BtnCanvas").matchWidthOrHeight);
+    }
+}
