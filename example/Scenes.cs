@@ -13,8 +13,10 @@ public static class Scenes
     {
         Engine.Scenes["Title"] = Title;
         Engine.Scenes["Play"] = Play;
+        Engine.Scenes["Strip"] = Strip;
         Engine.Scenes["GoodEnd"] = End;
         Engine.Scenes["NormalEnd"] = End;
+        Engine.Scenes["Talk"] = Talk;
     }
 
     static void Title()
@@ -27,6 +29,55 @@ public static class Scenes
     }
 
     static void Play()
+    {
+        Stage();
+        GameObject bgCanvas = Make("Background_Canvas", null, 0, 0);
+        BackGround_Manager background = bgCanvas.AddComponent<BackGround_Manager>();
+        background.Mono_b1 = Panel("Mono_b1", bgCanvas, 0);
+        background.Mono_b2 = Panel("Mono_b2", bgCanvas, 555);
+        background.Mono_b3 = Panel("Mono_b3", bgCanvas, 1110);
+        background.GoodEnd = Picture("GoodEnd", bgCanvas, 640, 0);
+        background.NormalEnd = Picture("NormalEnd", bgCanvas, 640, 0);
+        background.GoodEnd_sprite = Sprites("GoodEnd_sprite", 5);
+        background.NormalEnd_sprite = Sprites("NormalEnd_sprite", 5);
+    }
+
+    /// <summary>
+    /// The Play scene with the strip background of Create_Background in place of the
+    /// Background_Canvas panels. The panel prefabs wait under an inactive holder, out of play.
+    /// </summary>
+    static void Strip()
+    {
+        Stage();
+        Make("Empty_Object", null, 0, 0);
+        GameObject prefabs = Make("Prefabs", null, 0, 0);
+        prefabs.SetActive(false);
+        Create_Background strip = Make("Create_Background", null, 0, 0).AddComponent<Create_Background>();
+        strip.Butuyoku = Prefab("Butuyoku", prefabs);
+        strip.Syokuyoku = Prefab("Syokuyoku", prefabs);
+        strip.Goraku = Prefab("Goraku", prefabs);
+        strip.Iyashi = Prefab("Iyashi", prefabs);
+        strip.Touhi = Prefab("Touhi", prefabs);
+        strip.Seityou = Prefab("Seityou", prefabs);
+        strip.Yasumi = Prefab("Yasumi", prefabs);
+        strip.Ai = Prefab("Ai", prefabs);
+        strip.Good_End = Prefab("Good_End", prefabs);
+        strip.Normal_End = Prefab("Normal_End", prefabs);
+        strip.None = Prefab("None", prefabs);
+        strip.Normal_Sprite = new Sprite { name = "Normal_Sprite" };
+    }
+
+    static void Talk()
+    {
+        Audio();
+        GameObject canvas = Make("TalkCanvas", null, 0, 0);
+        canvas.AddComponent<ClickButtonScript>().NowText = Make("NowText", canvas, 0, -300).AddComponent<Text>();
+    }
+
+    /// <summary>
+    /// What the Play scene and the strip scene share: the player, the cards and the rest.
+    /// </summary>
+    static void Stage()
     {
         Audio();
         Picture("Sky", null, 0, 0).AddComponent<SkyScript>();
@@ -77,16 +128,6 @@ public static class Scenes
         buttons.SeichoBG = Sprites("SeichoBG", ButtonManager.seichonum);
         buttons.YasumiBG = Sprites("YasumiBG", ButtonManager.yasuminum);
         buttons.LoveBG = Sprites("LoveBG", ButtonManager.lovenum);
-
-        GameObject bgCanvas = Make("Background_Canvas", null, 0, 0);
-        BackGround_Manager background = bgCanvas.AddComponent<BackGround_Manager>();
-        background.Mono_b1 = Panel("Mono_b1", bgCanvas, 0);
-        background.Mono_b2 = Panel("Mono_b2", bgCanvas, 555);
-        background.Mono_b3 = Panel("Mono_b3", bgCanvas, 1110);
-        background.GoodEnd = Picture("GoodEnd", bgCanvas, 640, 0);
-        background.NormalEnd = Picture("NormalEnd", bgCanvas, 640, 0);
-        background.GoodEnd_sprite = Sprites("GoodEnd_sprite", 5);
-        background.NormalEnd_sprite = Sprites("NormalEnd_sprite", 5);
     }
 
     static void End()
@@ -117,6 +158,13 @@ public static class Scenes
         GameObject panel = Picture(name, parent, x, 200);
         panel.AddComponent<Mono_Background>();
         return panel;
+    }
+
+    static GameObject Prefab(string name, GameObject holder)
+    {
+        GameObject prefab = Picture(name, holder, 0, 0);
+        prefab.GetComponent<Image>().sprite = new Sprite { name = name };
+        return prefab;
     }
 
     static GameObject Picture(string name, GameObject parent, float x, float y)

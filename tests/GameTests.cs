@@ -117,12 +117,7 @@ public class GameTests
         {
             Host.Load("Play");
             Player player = Host.Find<Player>("Player");
-            for (int i = 0; i < presses; i++)
-            {
-                Host.Run("wait 0.6");
-                player.SetPlayerYokuNum(Host.Card(1).GetYokuNum());
-                Host.Run("click BtnCanvas/Button1/Card ClickButton");
-            }
+            Host.AnswerWithTheLeftCard(presses);
             Assert.Equal(presses * 10, player.GetScore());
 
             // Past 30 s the round has finished: presses are ignored while the ending panel slides in.
@@ -171,5 +166,60 @@ public class GameTests
         Assert.Equal(0f, Host.Find<CanvasScaler>("BtnCanvas").matchWidthOrHeight);
         Host.Run("screen 1920 1080", "wait 0.02");
         Assert.Equal(1f, Host.Find<CanvasScaler>("BtnCanvas").matchWidthOrHeight);
+    }
+
+    [Fact]
+    public void StripReportsTheSlotUnderTheMarkerRerollsOnSpaceAndLoadsAnEnding()
+    {
+        string[] kinds = { "Butuyoku(Clone)", "Goraku(Clone)", "Iyashi(Clone)", "Ai(Clone)", "Seityou(Clone)", "Syokuyoku(Clone)", "Touhi(Clone)", "Yasumi(Clone)" };
+        Host.Load("Strip");
+        Host.Run("wait 0.02");
+        Create_Background strip = Host.Find<Create_Background>("Create_Background");
+        GameObject empty = GameObject.Find("Empty_Object");
+        string[] panels = Engine.Objects.Where(o => o.transform.parent == empty.transform).Select(o => o.name).ToArray();
+        Assert.Equal(new[] { "None(Clone)", "Good_End(Clone)" }, panels.Skip(10));
+        Assert.Equal(-1, strip.return_Color());
+
+        Host.Run("wait 6");
+        Assert.InRange(empty.transform.position.x, -638, -382);
+        Assert.Equal(System.Array.IndexOf(kinds, panels[2]), strip.return_Color());
+
+        // Each Space adds ten new panels; the kinds come from the newest. Over 100 draws every
+        // kind shows, Yasumi too.
+        for (int i = 0; i < 10; i++)
+        {
+            Host.Run("key space");
+        }
+        panels = Engine.Objects.Where(o => o.transform.parent == empty.transform).Select(o => o.name).ToArray();
+        Assert.Equal(112, panels.Length);
+        Assert.Equal(System.Array.IndexOf(kinds, panels[104]), strip.return_Color());
+        Assert.Contains("Yasumi(Clone)", panels.Skip(12));
+
+        Host.Run("wait 20");
+        Assert.Equal("Normal_Sprite", Host.Find<Image>("Empty_Object/Good_End(Clone)").sprite.name);
+        Host.Run("wait 3");
+        Assert.Equal("NormalEnd", Engine.ActiveScene);
+
+        // Nothing in this scene clears the flag a finished round leaves behind.
+        BackGround_Manager.Finish_flag = false;
+        Host.Load("Strip");
+        Player player = Host.Find<Player>("Player");
+        Host.AnswerWithTheLeftCard(21);
+        Assert.Equal(210, player.GetScore());
+        Host.Run("wait 20");
+        Assert.Equal("GoodEnd", Engine.ActiveScene);
+    }
+
+    [Fact]
+    public void TalkShowsTheFirstLineAdvancesAndKeepsTheLastLine()
+    {
+        Host.Load("Talk");
+        Host.Run("wait 0.02");
+        Text text = Host.Find<Text>("TalkCanvas/NowText");
+        Assert.Equal("一番目の会話", text.text);
+        Host.Run("click TalkCanvas TalkNext");
+        Assert.Equal("2番目の会話", text.text);
+        Host.Run("click TalkCanvas TalkNext", "click TalkCanvas TalkNext", "click TalkCanvas TalkNext", "click TalkCanvas TalkNext", "click TalkCanvas TalkNext");
+        Assert.Equal("5番目の会話。これで最後！", text.text);
     }
 }

@@ -49,4 +49,17 @@ static class Host
     {
         return GameObject.Find("BtnCanvas/Button" + holder).GetComponentInChildren<Button>();
     }
+
+    /// <summary>
+    /// Answers that many bubbles with the left lane's card, each wish set to that card's number: +10 each.
+    /// </summary>
+    public static void AnswerWithTheLeftCard(int times)
+    {
+        for (int i = 0; i < times; i++)
+        {
+            Run("wait 0.6");
+            GameObject.Find("Player").GetComponent<Player>().SetPlayerYokuNum(Card(1).GetYokuNum());
+            Run("click BtnCanvas/Button1/Card ClickButton");
+        }
+    }
 }

@@ -59,8 +59,8 @@ public class Create_Background : MonoBehaviour
         int i = 0;
         for (; i < 10; i++)
         {
-            // Random.Range with int arguments excludes the upper bound, so this draws 0 to 6.
-            switch (Random.Range(0, 7))
+            // Random.Range with int arguments excludes the upper bound, so this draws 0 to 7.
+            switch (Random.Range(0, 8))
             {
                 case 0:
                     obj = Instantiate(Butuyoku, Desire_pos, Quaternion.identity);
@@ -133,7 +133,7 @@ public class Create_Background : MonoBehaviour
 
             for (int i = 0; i < 10; i++)
             {
-                switch (Random.Range(0, 7))
+                switch (Random.Range(0, 8))
                 {
                     case 0:
                         obj = Instantiate(Butuyoku, Desire_pos, Quaternion.identity);
