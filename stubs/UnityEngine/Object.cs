@@ -88,12 +88,13 @@ namespace UnityEngine
         public T GetComponentInChildren<T>()
         {
             T found = GetComponent<T>();
-            foreach (GameObject child in Engine.objects.Where(o => o.transform.parent == transform).ToArray())
+            foreach (GameObject child in Engine.objects.Where(o => o.transform.parent == transform))
             {
-                if (found == null)
+                if (found != null)
                 {
-                    found = child.GetComponentInChildren<T>();
+                    return found;
                 }
+                found = child.GetComponentInChildren<T>();
             }
             return found;
         }
