@@ -184,16 +184,18 @@ public class GameTests
         Assert.InRange(empty.transform.position.x, -638, -382);
         Assert.Equal(System.Array.IndexOf(kinds, panels[2]), strip.return_Color());
 
-        // Each Space adds ten new panels; the kinds come from the newest. Over 100 draws every
-        // kind shows, Yasumi too.
+        // Each Space puts ten new panels in place of the old ones. Over 100 draws every kind
+        // shows, Yasumi too.
+        bool yasumi = false;
         for (int i = 0; i < 10; i++)
         {
             Host.Run("key space");
+            panels = Engine.Objects.Where(o => o.transform.parent == empty.transform).Select(o => o.name).ToArray();
+            yasumi |= panels.Contains("Yasumi(Clone)");
         }
-        panels = Engine.Objects.Where(o => o.transform.parent == empty.transform).Select(o => o.name).ToArray();
-        Assert.Equal(112, panels.Length);
-        Assert.Equal(System.Array.IndexOf(kinds, panels[104]), strip.return_Color());
-        Assert.Contains("Yasumi(Clone)", panels.Skip(12));
+        Assert.Equal(12, panels.Length);
+        Assert.Equal(System.Array.IndexOf(kinds, panels[4]), strip.return_Color());
+        Assert.True(yasumi);
 
         Host.Run("wait 20");
         Assert.Equal("Normal_Sprite", Host.Find<Image>("Empty_Object/Good_End(Clone)").sprite.name);

@@ -42,6 +42,7 @@ public class Create_Background : MonoBehaviour
     /// map[i] holds the kind of the panel in slot i, and return_Color reads it back by slot.
     /// </summary>
     private int[] map = new int [10];
+    private GameObject[] panel_obj = new GameObject[10];
     public bool Clear_f = true;
     // Start is called before the first frame update
     void Start()
@@ -102,6 +103,7 @@ public class Create_Background : MonoBehaviour
             // Slot i sits at x = i * 512, so slot 9 is at 4608.
             obj.GetComponent<RectTransform>().anchoredPosition = new Vector3(i * 512, 400, 0);
             obj.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+            panel_obj[i] = obj;
 
         }
 
@@ -126,13 +128,14 @@ public class Create_Background : MonoBehaviour
         Vector3 return_pos = new Vector3(0,0,0);
 
         Desire_pos = new Vector3(0, 0, 1);
-        // Space rerolls all ten slots and overwrites map. The new panels are added under
-        // Empty_Object alongside the existing ones.
+        // Space rerolls all ten slots and overwrites map. The old panels are destroyed and the new
+        // ones take their places under Empty_Object.
         if (Input.GetKeyDown("space"))
         {
 
             for (int i = 0; i < 10; i++)
             {
+                Destroy(panel_obj[i]);
                 switch (Random.Range(0, 8))
                 {
                     case 0:
@@ -174,6 +177,7 @@ public class Create_Background : MonoBehaviour
                 obj.transform.SetParent(GameObject.Find("Empty_Object").transform);
                 obj.GetComponent<RectTransform>().anchoredPosition = new Vector3(i * 512, 400, 0);
                 obj.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+                panel_obj[i] = obj;
 
             }
 

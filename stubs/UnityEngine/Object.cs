@@ -24,6 +24,15 @@ namespace UnityEngine
             }
             return copy;
         }
+
+        /// <summary>
+        /// Takes a game object and its scripts out of the scene.
+        /// </summary>
+        public static void Destroy(GameObject obj)
+        {
+            Engine.objects.Remove(obj);
+            Engine.behaviours.RemoveAll(b => b.gameObject == obj);
+        }
     }
 
     public class GameObject : Object
