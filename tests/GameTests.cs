@@ -194,6 +194,7 @@ public class GameTests
             yasumi |= panels.Contains("Yasumi(Clone)");
         }
         Assert.Equal(12, panels.Length);
+        // The blank and ending panels now come first, so slot 2 is panels[4].
         Assert.Equal(System.Array.IndexOf(kinds, panels[4]), strip.return_Color());
         Assert.True(yasumi);
 
