@@ -75,8 +75,7 @@ public class BackGround_Manager: MonoBehaviour
 
     private void Ending()
     {
-        int score = 0;
-        score = GameObject.Find("Player").GetComponent<Player>().GetScore();
+        int score = GameObject.Find("Player").GetComponent<Player>().GetScore();
         Debug.Log("SCORE:"+score);
         // Only a score strictly above border (50) gives the good ending. A score of exactly 50
         // gives the normal one.

@@ -43,9 +43,9 @@ public class Button : MonoBehaviour
     public Sprite[] SeichoImg   = new Sprite[seichonum];
     public Sprite[] YasumiImg   = new Sprite[yasuminum];
     public Sprite[] LoveImg     = new Sprite[lovenum];
-    public YokuType Yoku        = new YokuType();
-    public int YokuNum          = new int();
-    public int Pos              = new int();
+    public YokuType Yoku;
+    public int YokuNum;
+    public int Pos;
     /// <summary>
     /// This array is static and shared, and it is filled only in Start. Until some card has
     /// started, every entry is the default colour.
@@ -91,8 +91,7 @@ public class Button : MonoBehaviour
 
     public void SetRandomYoku()
     {
-        int num = Random.Range(0, maximagenum);
-        YokuNum = num;
+        YokuNum = Random.Range(0, maximagenum);
         SetCardNum();
     }
 

@@ -125,8 +125,6 @@ public class Create_Background : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 return_pos = new Vector3(0,0,0);
-
         Desire_pos = new Vector3(0, 0, 1);
         // Space rerolls all ten slots and overwrites map. The old panels are destroyed and the new
         // ones take their places under Empty_Object.

@@ -8,9 +8,7 @@ using UnityEngine.UI;
 public class Mono_Background : MonoBehaviour
 {
     public GameObject Test;
-    private GameObject obj;
     private GameObject player;
-    private Vector3 Test_pos;
     private GameObject Button_Manager;
     public float speed;
     private int n;

@@ -52,7 +52,7 @@ public class Player : MonoBehaviour
     {
         // Upper bound is exclusive, so this yields 0..4, matching playernum and the five sprite
         // sets.
-        playertype = UnityEngine.Random.Range(0, 5);
+        playertype = UnityEngine.Random.Range(0, playernum);
         Score = 0;
 
         BGObj = GameObject.Find("Background_Canvas");
