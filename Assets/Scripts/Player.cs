@@ -32,7 +32,7 @@ public class Player : MonoBehaviour
     public Sprite[] KatsuoSprite = new Sprite[3];
 
     public float deltaTime = 0.5f;
-    int n = 1;
+    int walkFrame = 1;
     int dir = 1;
 
     int Score;
@@ -68,7 +68,7 @@ public class Player : MonoBehaviour
 
     private void FixedUpdate()
     {
-        GetComponent<UnityEngine.UI.Image>().sprite = SelectSprite(n);
+        GetComponent<UnityEngine.UI.Image>().sprite = SelectSprite(walkFrame);
         ScoreText.GetComponent<UnityEngine.UI.Text>().text = "" + Score;
 
         // Once the background reports it has finished, input is locked for good and the bubble is
@@ -138,7 +138,6 @@ public class Player : MonoBehaviour
             }
             //近いジャンル +3点
             else if (PlayerYoku == Button.YokuType.SYOKU && ButtonYoku == Button.YokuType.SYOKU ||
-                     PlayerYoku == Button.YokuType.SYOKU && ButtonYoku == Button.YokuType.SYOKU ||
                         PlayerYoku == Button.YokuType.GORAKU && ButtonYoku == Button.YokuType.IYASHI ||
                         PlayerYoku == Button.YokuType.IYASHI && ButtonYoku == Button.YokuType.GORAKU ||
                         PlayerYoku == Button.YokuType.IYASHI && ButtonYoku == Button.YokuType.YASUMI ||
@@ -193,17 +192,17 @@ public class Player : MonoBehaviour
         {
             // Steps the frame index 0,1,2,1,0,... so the walk animation ping-pongs across the
             // three sprites.
-            n += dir;
+            walkFrame += dir;
 
-            if (n > 2)
+            if (walkFrame > 2)
             {
                 dir = -1;
-                n = 2;
+                walkFrame = 2;
             }
-            else if(n < 0)
+            else if(walkFrame < 0)
             {
                 dir = 1;
-                n = 0;
+                walkFrame = 0;
             }
             yield return new WaitForSeconds(walktime);
         }
